@@ -25,7 +25,7 @@ Host.Frame();
 Console.Write(File.ReadAllText(PlayerPrefs.path));
 Time.timeScale = 0;
 SceneManager.LoadScene(1);
-while (!car) Host.Frame();
+for (var n = 0; !car && n < 9; n++) Host.Frame();
 Console.WriteLine($"scene 2 up: timeScale {Time.timeScale}, copy gone {!copy}, first alive {(bool)first}");
 for (var i = 1; i <= 5; i++)
 {
