@@ -19,9 +19,9 @@ public class RotationStabilizer : MonoBehaviour
     void Update( )
     {
         if (tag == "Etrain"){
-        transform.Rotate (transform.rotation.x, 0, 0);}
+        transform.Rotate (-transform.rotation.x, 0, 0);}
         else{
-		transform.Rotate (transform.rotation.x, transform.rotation.y, 0);
+		transform.Rotate (-transform.rotation.x, -transform.rotation.y, 0);
         }
     }
 }

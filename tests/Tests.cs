@@ -67,8 +67,8 @@ public class Jobs
 		train.gameObject.tag = "Etrain";
 		var q = car.rotation = train.rotation = Quaternion.Euler(10, 20, 5);
 		Host.Frame();
-		Assert.Equal(q * Quaternion.Euler(q.x, q.y, 0), car.rotation);
-		Assert.Equal(q * Quaternion.Euler(q.x, 0, 0), train.rotation);
+		Assert.Equal(q * Quaternion.Euler(-q.x, -q.y, 0), car.rotation);
+		Assert.Equal(q * Quaternion.Euler(-q.x, 0, 0), train.rotation);
 	}
 
 	[Fact]
